@@ -7,15 +7,12 @@ using System.Reflection;
 
 using QuranLife.Model;
 using QuranLife.Util;
-using QuranLife.DLL;
-using QuranLife.SettingsPage;
 using Xamarin.Essentials;
 
 namespace QuranLife
 {
 	public partial class ReadPage : ContentPage
 	{
-		SkiaSharp.SKBitmap footerImage = null;
 		protected override void OnSizeAllocated (double width, double aheight)
 		{
 			// Changing size requests below sets off another layout pass, which calls this method
@@ -199,7 +196,6 @@ namespace QuranLife
 			imgFooter.InvalidateSurface ();
 			scrollview.ScrollToAsync (0, 0, true);
 		}
-		bool isWorking = false;
 
 		void NightButton_Clicked (object sender, EventArgs e)
 		{

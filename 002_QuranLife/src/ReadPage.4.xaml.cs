@@ -3,14 +3,38 @@ using Xamarin.Forms.Xaml;
 using SkiaSharp;
 using SkiaSharp.Views.Forms;
 using Syncfusion.XForms.Buttons;
-using Plugin.MtAdmob;
 using QuranLife.Util;
 
 namespace QuranLife
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class ReadPage : ContentPage
     {
+        BoxView BoxSaveArea;
+        Image ImgBackground;
+        Grid grdall;
+        Label lblPart;
+        SfButton btnNightMode;
+        Label lblSorah;
+        SfButton btnBack;
+        SfButton bntNext;
+        SfButton btnBookMark;
+        Label lblPageNumber;
+        SfButton bntBack;
+        StackLayout stkFooter;
+        SKCanvasView imgFooter;
+        ZoomScrollView scrollview;
+        RelativeLayout relContainer;
+        SKCanvasView imgBorder;
+        SKCanvasView imgBorderBack;
+        SKCanvasView ImgZoom;
+        SfButton btntallNext;
+        SfButton btntallBack;
+        Frame popuplayout;
+        Entry txtBookmarkName;
+        Switch optBookmarkFixed;
+        SfButton btnSaveBookmark;
+        SfButton btnHideBookmark;
+
         /// <summary>
         /// Builds the page in code; the popup is added last so it draws above grdall.
         /// </summary>

@@ -21,6 +21,7 @@ namespace QuranLife.Data
             database.CreateTableAsync<PartList>().Wait();
             database.CreateTableAsync<AppOptions>().Wait();
             database.CreateTableAsync<FiexBookmark>().Wait();
+            database.CreateTableAsync<Reader>().Wait();
         }
         /// <summary>
         /// Replace mode overwrites rows whose primary key already exists, so reloading the list
@@ -99,10 +100,6 @@ namespace QuranLife.Data
             return GetAppUser().Result;
         }
 
-       /// <summary>
-       /// No Reader table is created in the constructor, so reader calls need that table to exist
-       /// already.
-       /// </summary>
        public Reader GetReader(int AutoNum)
         {
             return database.Table<Reader>().Where(i => i.AutoNum == AutoNum).FirstOrDefaultAsync().Result;

@@ -1,6 +1,5 @@
 using Firebase.Database;
 using Firebase.Database.Query;
-using Firebase.Database.Streaming;
 using QuranLife.Model;
 using System;
 using System.Collections.Generic;
