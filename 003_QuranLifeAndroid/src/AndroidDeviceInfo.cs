@@ -5,8 +5,9 @@ using Android.OS;
 using Android.Provider;
 using Firebase.DynamicLinks;
 using Java.Lang;
-using Java.Security;
 using QuranLife.Util;
+
+[assembly: Xamarin.Forms.Dependency(typeof(QuranLife.Android.AndroidDeviceInfo))]
 
 namespace QuranLife.Android
 {

@@ -6,6 +6,8 @@ using Android.Content;
 using Android.Widget;
 using QuranLife.Util;
 
+[assembly: Xamarin.Forms.Dependency(typeof(QuranLife.Android.AndroidDownloader))]
+
 namespace QuranLife.Android
 {
     /// <summary>

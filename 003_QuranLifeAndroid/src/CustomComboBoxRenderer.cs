@@ -2,6 +2,8 @@ using Android.Content;
 using Syncfusion.Android.ComboBox;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(QuranLife.Util.YSComboBox), typeof(QuranLife.Android.CustomComboBoxRenderer))]
+
 namespace QuranLife.Android
 {
     public class CustomComboBoxRenderer : Syncfusion.XForms.Android.ComboBox.SfComboBoxRenderer

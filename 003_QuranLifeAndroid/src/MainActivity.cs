@@ -6,7 +6,6 @@ using Android.Content.PM;
 using Android.OS;
 using Android.Views;
 using Android.Widget;
-using Firebase;
 using Firebase.Crashlytics;
 using Firebase.DynamicLinks;
 using Java.Lang;
@@ -21,7 +20,7 @@ namespace QuranLife.Android
     /// Portrait by default. Handling orientation and screen size changes in place keeps rotation
     /// from recreating the activity.
     /// </summary>
-    [Activity(Label = "Holy Quran", Icon = "@drawable/icon", 
+    [Activity(Label = "Holy Quran", Icon = "@drawable/icon", MainLauncher = true,
         Theme = "@style/MainTheme", ConfigurationChanges =
         global::Android.Content.PM.ConfigChanges.Orientation | global::Android.Content.PM.ConfigChanges.ScreenSize, ScreenOrientation = global::Android.Content.PM.ScreenOrientation.Portrait)]
 

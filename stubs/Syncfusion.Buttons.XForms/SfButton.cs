@@ -5,8 +5,6 @@ namespace Syncfusion.XForms.Buttons
 {
     public class SfButton : Button
     {
-        Point position;
-
         public static readonly BindableProperty ShowIconProperty = BindableProperty.Create(nameof(ShowIcon), typeof(bool), typeof(SfButton), false);
         public static readonly BindableProperty ImageWidthProperty = BindableProperty.Create(nameof(ImageWidth), typeof(double), typeof(SfButton), -1d);
         public static readonly BindableProperty HorizontalTextAlignmentProperty = BindableProperty.Create(nameof(HorizontalTextAlignment), typeof(TextAlignment), typeof(SfButton), TextAlignment.Center);
@@ -17,23 +15,14 @@ namespace Syncfusion.XForms.Buttons
         public TextAlignment HorizontalTextAlignment { get => (TextAlignment)GetValue(HorizontalTextAlignmentProperty); set => SetValue(HorizontalTextAlignmentProperty, value); }
         public TextAlignment VerticalTextAlignment { get => (TextAlignment)GetValue(VerticalTextAlignmentProperty); set => SetValue(VerticalTextAlignmentProperty, value); }
 
-        /// <summary>Where the button sits in its parent: fixed x and y constraints in a RelativeLayout, else a translation.</summary>
+        /// <summary>Where the button is moved to from the place its layout gives it.</summary>
         public Point Position
         {
-            get => position;
+            get => new Point(TranslationX, TranslationY);
             set
             {
-                position = value;
-                if (Parent is RelativeLayout)
-                {
-                    RelativeLayout.SetXConstraint(this, Constraint.Constant(value.X));
-                    RelativeLayout.SetYConstraint(this, Constraint.Constant(value.Y));
-                }
-                else
-                {
-                    TranslationX = value.X;
-                    TranslationY = value.Y;
-                }
+                TranslationX = value.X;
+                TranslationY = value.Y;
             }
         }
     }

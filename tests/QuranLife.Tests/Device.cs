@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Text;
+using AndroidDevice;
+using QuranLife.Data;
+using Xunit;
+
+namespace QuranLife.Tests
+{
+    /// <summary>Runs the phone stand-in as its own process, as the README's start command does, on a data folder.</summary>
+    static class Device
+    {
+        public static string Run(string dataFolder, string script, params string[] args)
+        {
+            var start = new ProcessStartInfo("dotnet")
+            {
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                RedirectStandardError = true,
+                StandardOutputEncoding = Encoding.UTF8,
+                StandardInputEncoding = new UTF8Encoding(false),
+            };
+            start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "AndroidDevice.dll"));
+            foreach (var arg in args)
+                start.ArgumentList.Add(arg);
+            start.Environment["XDG_DATA_HOME"] = dataFolder;
+            using (var process = Process.Start(start))
+            {
+                process.StandardInput.Write(script.Replace("\r", "") + "\nquit\n");
+                process.StandardInput.Close();
+                var error = process.StandardError.ReadToEndAsync();
+                string output = process.StandardOutput.ReadToEnd();
+                Assert.True(process.WaitForExit(120000), "the device did not stop");
+                return output + error.Result;
+            }
+        }
+
+        /// <summary>The app's database in a data folder that the device has used.</summary>
+        public static AppDatabase Database(string dataFolder) => new AppDatabase(Path.Combine(dataFolder, "QuranLifeAppNewDB.db3"));
+
+        /// <summary>The screen printed after the last command whose line starts with the prefix.</summary>
+        public static string After(this string output, string command)
+        {
+            int at = output.LastIndexOf("> " + command);
+            Assert.True(at >= 0, "no command " + command);
+            return output.Substring(at);
+        }
+    }
+
+    /// <summary>One phone inside the test process, started through MainActivity once, for the tests that reach into it.</summary>
+    public sealed class PhoneFixture : IDisposable
+    {
+        readonly List<string> lines = new List<string>();
+
+        public PhoneFixture()
+        {
+            Phone = new Phone("unknown", "0123456789abcdef");
+            Phone.Shown += line => { lock (lines) lines.Add(line); };
+            Phone.Start();
+        }
+
+        public Phone Phone { get; }
+
+        /// <summary>What the phone showed outside the page since the last call.</summary>
+        public List<string> TakeLines()
+        {
+            lock (lines)
+            {
+                var copy = lines.ToList();
+                lines.Clear();
+                return copy;
+            }
+        }
+
+        /// <summary>Back to the main page, as the back key does.</summary>
+        public void Home()
+        {
+            for (int i = 0; i < 5 && !Phone.Run("screen").StartsWith("page QuranLife.MainPage"); i++)
+                Phone.Run("back");
+        }
+
+        public void Dispose() => Phone.Stop();
+    }
+
+    [CollectionDefinition("phone")]
+    public class PhoneCollection : ICollectionFixture<PhoneFixture>
+    {
+    }
+}
