@@ -75,6 +75,8 @@ namespace AndroidDevice
 
         (Element, string) FindWithArgument(string text)
         {
+            if (Find(text, false) is Element whole)
+                return (whole, "");
             string[] words = text.Split(' ');
             for (int i = words.Length - 1; i > 0; i--)
             {

@@ -41,12 +41,17 @@ namespace QuranLife.Tests
         /// <summary>The app's database in a data folder that the device has used.</summary>
         public static AppDatabase Database(string dataFolder) => new AppDatabase(Path.Combine(dataFolder, "QuranLifeAppNewDB.db3"));
 
-        /// <summary>The screen printed after the last command whose line starts with the prefix.</summary>
-        public static string After(this string output, string command)
+        /// <summary>
+        /// The device's output cut at each command: step 0 is the start, step i the i-th command of the script; Shown
+        /// holds the lines shown outside the page, Page the screen.
+        /// </summary>
+        public static List<(string Shown, string Page)> Steps(string output)
         {
-            int at = output.LastIndexOf("> " + command);
-            Assert.True(at >= 0, "no command " + command);
-            return output.Substring(at);
+            return ("\n" + output).Split("\n> ").Select(step =>
+            {
+                int page = step.IndexOf("\npage ");
+                return page < 0 ? (step, "") : (step.Substring(0, page), step.Substring(page + 1));
+            }).ToList();
         }
     }
 

@@ -101,5 +101,12 @@ namespace QuranLife.Tests
             });
             Assert.Contains("popup shown at Top, Start x=" + location[0] + " y=" + location[1], fixture.TakeLines());
         }
+
+        [Fact]
+        public void Page1ShowsPage115()
+        {
+            fixture.Phone.OnMainThread(() => Application.Current.MainPage.Navigation.PushAsync(new Page1()));
+            Assert.Contains("ImgBackground Image: QuranLife.Resources.Images.Pages.p115.gif", fixture.Phone.Run("screen"));
+        }
     }
 }

@@ -19,8 +19,8 @@ namespace QuranLife.Tests
             string first = Device.Run(data, "screen", "--android-id", "a1b2c3d4e5f60718");
             Assert.Contains("log E/ixmeroQuranLife: We Start main activity here", first);
             Assert.Contains("log E/ixmeroQuranLife: App Forms start here", first);
-            var screen = first.After("screen");
-            Assert.StartsWith("> screen\npage QuranLife.MainPage", screen);
+            var screen = Device.Steps(first)[1].Page;
+            Assert.StartsWith("page QuranLife.MainPage", screen);
             foreach (var card in new[] { "image1.png", "image2.png", "image3.png" })
                 Assert.Contains("  Image: " + card, screen);
 
@@ -61,9 +61,9 @@ namespace QuranLife.Tests
         [Fact]
         public void ReadingAllowsRotationAndLeavingLocksPortrait()
         {
-            string output = Device.Run(DataFolder.NewFolder(), "tap image1.png\ntap الفاتحة\ntap btnBack");
-            Assert.Contains("orientation User", output.After("tap الفاتحة").Split("page ")[0]);
-            Assert.Contains("orientation Portrait", output.After("tap btnBack").Split("page ")[0]);
+            var s = Device.Steps(Device.Run(DataFolder.NewFolder(), "tap image1.png\ntap الفاتحة\ntap btnBack"));
+            Assert.Contains("orientation User", s[2].Shown);
+            Assert.Contains("orientation Portrait", s[3].Shown);
         }
     }
 }
