@@ -263,7 +263,8 @@ namespace QuranLife {
                 
                 string url = App.DeviceInfo.InvitationLink();
                 string output = "";
-                var httpWebRequest = (HttpWebRequest)WebRequest.Create("https://firebasedynamiclinks.googleapis.com/v1/shortLinks?key=YOUR_FIREBASE_API_KEY");
+                // The links API's address comes from the setting SHORT_LINKS_API when it is set.
+                var httpWebRequest = (HttpWebRequest)WebRequest.Create(Environment.GetEnvironmentVariable("SHORT_LINKS_API") ?? "https://firebasedynamiclinks.googleapis.com/v1/shortLinks?key=YOUR_FIREBASE_API_KEY");
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
 

@@ -22,7 +22,7 @@ namespace Android.Content
         public virtual void StartActivity(Intent intent)
         {
             if (intent.Action == Intent.ActionChooser && intent.Target != null)
-                Android.App.SystemUi.Show("share sheet \"" + intent.GetStringExtra(Intent.ExtraTitle) + "\": " + intent.Target.GetStringExtra(Intent.ExtraText));
+                Android.App.SystemUi.Show("share sheet: " + intent.Target.GetStringExtra(Intent.ExtraText));
             else
                 Android.App.SystemUi.Show("activity started: " + intent.Action);
         }

@@ -13,7 +13,10 @@ namespace QuranLife.Tests
     /// <summary>Runs the phone stand-in as its own process, as the README's start command does, on a data folder.</summary>
     static class Device
     {
-        public static string Run(string dataFolder, string script, params string[] args)
+        public static string Run(string dataFolder, string script, params string[] args) => Run(dataFolder, script, null, args);
+
+        /// <summary>As Run, with the links API setting given (else the device starts its own links API).</summary>
+        public static string Run(string dataFolder, string script, string shortLinksApi, params string[] args)
         {
             var start = new ProcessStartInfo("dotnet")
             {
@@ -27,6 +30,9 @@ namespace QuranLife.Tests
             foreach (var arg in args)
                 start.ArgumentList.Add(arg);
             start.Environment["XDG_DATA_HOME"] = dataFolder;
+            start.Environment.Remove("SHORT_LINKS_API");
+            if (shortLinksApi != null)
+                start.Environment["SHORT_LINKS_API"] = shortLinksApi;
             using (var process = Process.Start(start))
             {
                 process.StandardInput.Write(script.Replace("\r", "") + "\nquit\n");
