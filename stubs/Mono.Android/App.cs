@@ -7,6 +7,7 @@ using Android.Views;
 
 namespace Android.Content
 {
+    [Android.Runtime.Register("android/content/Context", DoNotGenerateAcw = true)]
     public class Context : Java.Lang.Object
     {
         public Context()
@@ -114,6 +115,7 @@ namespace Android.App
         public static Android.Content.Context Context { get; internal set; } = new Android.Content.Context();
     }
 
+    [Android.Runtime.Register("android/app/Activity", DoNotGenerateAcw = true)]
     public class Activity : Android.Content.Context
     {
         ScreenOrientation requestedOrientation = ScreenOrientation.Unspecified;
@@ -211,6 +213,7 @@ namespace Android.Util
         }
     }
 
+    [Android.Runtime.Register("android/util/AttributeSet", "", "")]
     public interface IAttributeSet : Android.Runtime.IJavaObject
     {
     }

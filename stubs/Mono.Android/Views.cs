@@ -30,6 +30,7 @@ namespace Android.Views
         Gone = 8
     }
 
+    [Android.Runtime.Register("android/view/View", DoNotGenerateAcw = true)]
     public class View : Java.Lang.Object
     {
         public View(Context context)
@@ -92,8 +93,11 @@ namespace Android.Views
 
         public virtual bool DispatchTouchEvent(MotionEvent e) => OnTouchEvent(e);
 
+        /// <summary>The Java class's onTouchEvent for a binding of a Java view, else a click when the finger lifts.</summary>
         public virtual bool OnTouchEvent(MotionEvent e)
         {
+            if (Java.Interop.JavaVirtualMachine.TryCallOverride(this, "onTouchEvent", new object[] { e }, out object handled))
+                return (bool)handled;
             if (Click != null && e.ActionMasked == MotionEventActions.Up)
                 return PerformClick();
             return Click != null;
@@ -102,6 +106,7 @@ namespace Android.Views
         internal bool Contains(float x, float y) => x >= 0 && y >= 0 && x < Width && y < Height;
     }
 
+    [Android.Runtime.Register("android/view/ViewGroup", DoNotGenerateAcw = true)]
     public class ViewGroup : View
     {
         readonly List<View> children = new List<View>();
@@ -183,6 +188,7 @@ namespace Android.Views
         PointerUp = 6
     }
 
+    [Android.Runtime.Register("android/view/MotionEvent", DoNotGenerateAcw = true)]
     public class MotionEvent : Java.Lang.Object
     {
         float[] xs, ys;
@@ -272,6 +278,7 @@ namespace Android.Widget
 {
     using Android.Views;
 
+    [Android.Runtime.Register("android/widget/FrameLayout", DoNotGenerateAcw = true)]
     public class FrameLayout : ViewGroup
     {
         public FrameLayout(Context context) : base(context)

@@ -13,10 +13,10 @@ namespace QuranLife.Tests
     /// <summary>Runs the phone stand-in as its own process, as the README's start command does, on a data folder.</summary>
     static class Device
     {
-        public static string Run(string dataFolder, string script, params string[] args) => Run(dataFolder, script, null, args);
+        public static string Run(string dataFolder, string script, params string[] args) => RunWithLinksApi(dataFolder, script, null, args);
 
         /// <summary>As Run, with the links API setting given (else the device starts its own links API).</summary>
-        public static string Run(string dataFolder, string script, string shortLinksApi, params string[] args)
+        public static string RunWithLinksApi(string dataFolder, string script, string shortLinksApi, params string[] args)
         {
             var start = new ProcessStartInfo("dotnet")
             {
