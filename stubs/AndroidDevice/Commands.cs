@@ -165,14 +165,11 @@ namespace AndroidDevice
             Touch(NativeOf(target), new[] { (from, 0.5f) }, new[] { (to, 0.5f) });
         }
 
-        /// <summary>Two fingers on either side of the view's centre moving apart (or together) to factor times their distance.</summary>
+        /// <summary>Two fingers on either side of the view's centre move apart (or together) to factor times their distance.</summary>
         void Pinch(Element target, float factor)
         {
-            const float start = 0.1f;
-            float end = Math.Min(start * factor, 0.5f);
-            if (factor < 1)
-                end = start * factor;
-            Touch(NativeOf(target), new[] { (0.5f - start, 0.5f), (0.5f + start, 0.5f) }, new[] { (0.5f - end, 0.5f), (0.5f + end, 0.5f) }, factor);
+            const float half = 0.1f;
+            Touch(NativeOf(target), new[] { (0.5f - half, 0.5f), (0.5f + half, 0.5f) }, new[] { (0.5f - half * factor, 0.5f), (0.5f + half * factor, 0.5f) });
         }
 
         NativeView NativeOf(Element target)
@@ -183,10 +180,10 @@ namespace AndroidDevice
         }
 
         /// <summary>
-        /// Fingers go down at the from points, move in steps to the to points and lift, all in the window, the points
-        /// given as fractions of the view's size; a pinch's exact factor is kept on the pointers' final distance.
+        /// Fingers go down at the from points, move in steps to the to points and lift, all through the window, the points
+        /// given as fractions of the view's size.
         /// </summary>
-        void Touch(NativeView view, (float x, float y)[] from, (float x, float y)[] to, float factor = 0)
+        void Touch(NativeView view, (float x, float y)[] from, (float x, float y)[] to)
         {
             int[] origin = new int[2];
             view.GetLocationOnScreen(origin);
@@ -199,11 +196,6 @@ namespace AndroidDevice
             if (xs.Length > 1)
                 window.DispatchTouchEvent(MotionEvent.Obtain(down, time, (MotionEventActions)((int)MotionEventActions.PointerDown | 1 << 8), xs, ys));
             float[] endXs = Xs(to), endYs = Ys(to);
-            if (factor > 0 && xs.Length > 1)
-            {
-                float centre = (xs[0] + xs[1]) / 2, half = (xs[1] - xs[0]) / 2 * factor;
-                endXs = new[] { centre - half, centre + half };
-            }
             const int steps = 5;
             for (int step = 1; step <= steps; step++)
             {
