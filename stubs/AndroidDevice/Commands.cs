@@ -1,4 +1,4 @@
-// The phone's commands and its screen: how a finger reaches the app, and what the page shows, as text.
+// Stand-in for a phone (continued): how a finger reaches the app through its commands, and what the page shows, as text.
 using System;
 using System.Collections.Generic;
 using System.Linq;

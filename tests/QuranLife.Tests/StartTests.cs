@@ -35,7 +35,8 @@ namespace QuranLife.Tests
             ((JObject)cloud["AppUsers"]["a1b2c3d4e5f60718"]).Properties().Single().Value = record;
             File.WriteAllText(Path.Combine(data, "firebase-database-app-database.example.json"), cloud.ToString());
 
-            Device.Run(data, "screen", "--android-id", "a1b2c3d4e5f60718");
+            // The cloud sync runs beside the main page; opening the read list gives it time before the device stops.
+            Device.Run(data, "tap image1.png", "--android-id", "a1b2c3d4e5f60718");
             var db = Device.Database(data);
             Assert.Equal("Frame3", db.GetAppUser().Result.Frame);
             using (var sqlite = new SQLiteConnection(Path.Combine(data, "QuranLifeAppNewDB.db3")))
