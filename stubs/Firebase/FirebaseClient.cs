@@ -47,7 +47,7 @@ namespace Firebase.Database
         public ChildQuery Child(string resourceName) => new ChildQuery(this, new[] { resourceName });
 
         /// <summary>The file that holds this database: one per database host.</summary>
-        public string DataFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
+        string DataFile => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),
             "firebase-database-" + new Uri(BaseUrl).Host + ".json");
 
         internal async Task<T> Run<T>(Func<JObject, T> action)

@@ -202,9 +202,7 @@ namespace Android.Util
     public static class Log
     {
         public static int Error(string tag, string msg) => Write("E", tag, msg);
-        public static int Warn(string tag, string msg) => Write("W", tag, msg);
         public static int Info(string tag, string msg) => Write("I", tag, msg);
-        public static int Debug(string tag, string msg) => Write("D", tag, msg);
 
         static int Write(string level, string tag, string msg)
         {

@@ -307,7 +307,6 @@ namespace Java.Interop
                     case 'I': values[i] = v.i; break;
                     case 'J': values[i] = v.j; break;
                     case 'F': values[i] = v.f; break;
-                    case 'D': values[i] = v.d; break;
                     default: values[i] = Deref(v.l); break;
                 }
             }

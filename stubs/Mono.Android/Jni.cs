@@ -45,14 +45,12 @@ namespace Android.Runtime
         [FieldOffset(0)] internal int i;
         [FieldOffset(0)] internal long j;
         [FieldOffset(0)] internal float f;
-        [FieldOffset(0)] internal double d;
         [FieldOffset(0)] internal IntPtr l;
 
         public JValue(bool value) : this() => z = value;
         public JValue(int value) : this() => i = value;
         public JValue(long value) : this() => j = value;
         public JValue(float value) : this() => f = value;
-        public JValue(double value) : this() => d = value;
         public JValue(IntPtr value) : this() => l = value;
         public JValue(IJavaObject value) : this() => l = value == null ? IntPtr.Zero : value.Handle;
     }
@@ -100,8 +98,6 @@ namespace Android.Runtime
 
         public static float CallFloatMethod(IntPtr jobject, IntPtr jmethod) => (float)Java.Interop.JavaVirtualMachine.CallMethod(jobject, jmethod, IntPtr.Zero);
 
-        public static float CallFloatMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => (float)Java.Interop.JavaVirtualMachine.CallMethod(jobject, jmethod, (IntPtr)parms);
-
         public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod) => Java.Interop.JavaVirtualMachine.CallMethod(jobject, jmethod, IntPtr.Zero);
 
         public static void CallVoidMethod(IntPtr jobject, IntPtr jmethod, JValue* parms) => Java.Interop.JavaVirtualMachine.CallMethod(jobject, jmethod, (IntPtr)parms);
@@ -124,7 +120,6 @@ namespace Java.Interop
         }
 
         public IntPtr Handle { get; }
-        public bool IsValid => Handle != IntPtr.Zero;
     }
 
     /// <summary>One JNI argument, as the generated bindings pass them.</summary>
@@ -137,7 +132,6 @@ namespace Java.Interop
         public JniArgumentValue(int value) => this.value = new JValue(value);
         public JniArgumentValue(long value) => this.value = new JValue(value);
         public JniArgumentValue(float value) => this.value = new JValue(value);
-        public JniArgumentValue(double value) => this.value = new JValue(value);
         public JniArgumentValue(IntPtr value) => this.value = new JValue(value);
     }
 

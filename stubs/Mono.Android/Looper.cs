@@ -47,12 +47,6 @@ namespace Android.OS
             }
         }
 
-        internal void RemoveAll(Action action)
-        {
-            lock (gate)
-                queue.RemoveAll(m => m.action == action);
-        }
-
         void OperationChanged(int delta)
         {
             lock (gate)
@@ -140,8 +134,6 @@ namespace Android.OS
             this.looper = looper;
         }
 
-        public Looper Looper => looper;
-
         public bool Post(Action action)
         {
             looper.Enqueue(action, 0);
@@ -153,7 +145,5 @@ namespace Android.OS
             looper.Enqueue(action, delayMillis);
             return true;
         }
-
-        public void RemoveCallbacks(Action action) => looper.RemoveAll(action);
     }
 }

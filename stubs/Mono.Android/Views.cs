@@ -9,11 +9,8 @@ namespace Android.Views
     [Flags]
     public enum GravityFlags
     {
-        NoGravity = 0,
         Top = 0x30,
-        Bottom = 0x50,
         Start = 0x800003,
-        End = 0x800005,
         Center = 0x11
     }
 
@@ -26,7 +23,6 @@ namespace Android.Views
     public enum ViewStates
     {
         Visible = 0,
-        Invisible = 4,
         Gone = 8
     }
 
@@ -193,7 +189,6 @@ namespace Android.Views
     {
         float[] xs, ys;
 
-        public long DownTime { get; private set; }
         public long EventTime { get; private set; }
         public MotionEventActions Action { get; private set; }
         public MotionEventActions ActionMasked => (MotionEventActions)((int)Action & 0xff);
@@ -204,15 +199,10 @@ namespace Android.Views
         public float GetY() => ys[0];
         public float GetX(int pointerIndex) => xs[pointerIndex];
         public float GetY(int pointerIndex) => ys[pointerIndex];
-        public float RawX { get; private set; }
-        public float RawY { get; private set; }
-
-        public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float x, float y, int metaState)
-            => Obtain(downTime, eventTime, action, new[] { x }, new[] { y });
 
         /// <summary>An event with one position per finger; for PointerDown and PointerUp, action carries the finger's index shifted by 8.</summary>
         public static MotionEvent Obtain(long downTime, long eventTime, MotionEventActions action, float[] xs, float[] ys)
-            => new MotionEvent { DownTime = downTime, EventTime = eventTime, Action = action, xs = xs, ys = ys, RawX = xs[0], RawY = ys[0] };
+            => new MotionEvent { EventTime = eventTime, Action = action, xs = xs, ys = ys };
 
         internal MotionEvent Offset(float dx, float dy)
         {
@@ -317,9 +307,6 @@ namespace Android.Widget
         }
 
         public View ContentView { get; set; }
-        public bool IsShowing { get; private set; }
-        public int X { get; private set; }
-        public int Y { get; private set; }
 
         /// <summary>The popups on the screen, the newest last.</summary>
         public static IReadOnlyList<PopupWindow> Showing => showing;
@@ -335,9 +322,6 @@ namespace Android.Widget
 
         void Show(int x, int y, string how)
         {
-            X = x;
-            Y = y;
-            IsShowing = true;
             showing.Remove(this);
             showing.Add(this);
             Android.App.SystemUi.Show("popup shown " + how + " x=" + x + " y=" + y);
@@ -345,7 +329,6 @@ namespace Android.Widget
 
         public void Dismiss()
         {
-            IsShowing = false;
             showing.Remove(this);
         }
     }

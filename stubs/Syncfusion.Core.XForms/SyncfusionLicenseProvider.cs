@@ -5,11 +5,8 @@ namespace Syncfusion.Licensing
 {
     public static class SyncfusionLicenseProvider
     {
-        public static bool IsLicensed { get; private set; }
-
         public static void RegisterLicense(string licenseKey)
         {
-            IsLicensed = false;
             Console.Error.WriteLine("Syncfusion licence: the key \"" + licenseKey + "\" is not valid");
         }
     }

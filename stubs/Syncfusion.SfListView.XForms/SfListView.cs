@@ -10,7 +10,6 @@ namespace Syncfusion.ListView.XForms
     public enum SelectionMode
     {
         None,
-        Single,
         Multiple
     }
 

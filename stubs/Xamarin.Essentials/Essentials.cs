@@ -38,7 +38,6 @@ namespace Xamarin.Essentials
     public class ShareTextRequest
     {
         public string Title { get; set; }
-        public string Subject { get; set; }
         public string Text { get; set; }
         public string Uri { get; set; }
     }
