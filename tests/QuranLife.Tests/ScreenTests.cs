@@ -82,15 +82,19 @@ namespace QuranLife.Tests
         {
             string data = DataFolder.NewFolder();
             var s = Device.Steps(Device.Run(data,
-                "tap image2.png\ntap يس\nback\ntap lblBookmarks\ntap افتراضي\ntap bntNext\nback\ntap deleteBookMark.png\ntap lblFixedBookmarks\ntap deleteBookMark.png"));
-            Assert.Contains("  Label: يس", s[1].Page);
-            Assert.Contains("lblPageNumber Label: 440", s[2].Page);
-            Assert.Contains("  Label: افتراضي", s[4].Page);
-            Assert.Contains("lblPageNumber Label: 1", s[5].Page);
-            Assert.DoesNotContain("Label: افتراضي", s[8].Page);
-            Assert.Contains("  Label: يس", s[9].Page);
-            Assert.DoesNotContain("Label: يس", s[10].Page);
-            Assert.Empty(Device.Database(data).GetBookmarks());
+                "tap image1.png\ntap البقرة\ntap btnBookMark\ntype txtBookmarkName ب2\ntap btnSaveBookmark\nback\nback\ntap image2.png\ntap يس\nback\n" +
+                "tap lblBookmarks\ntap ب2\ntap bntNext\nback\ntap deleteBookMark.png\ntap lblFixedBookmarks\ntap deleteBookMark.png"));
+            Assert.Contains("  Label: يس", s[8].Page);
+            Assert.Contains("lblPageNumber Label: 440", s[9].Page);
+            Assert.Contains("  Label: افتراضي", s[11].Page);
+            Assert.Contains("  Label: ب2", s[11].Page);
+            Assert.Contains("lblPageNumber Label: 2\n", s[12].Page);
+            Assert.Contains("lblPageNumber Label: 3\n", s[13].Page);
+            Assert.DoesNotContain("Label: افتراضي", s[15].Page);
+            Assert.Contains("  Label: ب2", s[15].Page);
+            Assert.DoesNotContain("Label: يس", s[17].Page);
+            var bookmark = Assert.Single(Device.Database(data).GetBookmarks());
+            Assert.Equal(("ب2", "3"), (bookmark.BookmarkName, bookmark.BookmarkPosition));
             Assert.Empty(Device.Database(data).GetFixedBookmarks());
         }
 
