@@ -93,6 +93,6 @@ namespace com.otaliastudios.zoom
         {
         }
 
-        public override string ToString() => $"zoom {engine.getZoom():0.##}, real zoom {engine.getRealZoom():0.##}, pan {engine.getPanX():0.#},{engine.getPanY():0.#}";
+        public override string ToString() => $"zoom {getZoom():0.##}, real zoom {getRealZoom():0.##}, pan {getPanX():0.#},{getPanY():0.#}";
     }
 }
