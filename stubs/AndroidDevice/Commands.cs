@@ -52,6 +52,8 @@ namespace AndroidDevice
                     toggle.IsToggled = !toggle.IsToggled;
                     return;
             }
+            if (verb != "type" && verb != "choose" && verb != "swipe" && verb != "pinch")
+                throw new CommandException("unknown command " + verb);
             // The remaining commands name a target and then one more word or text.
             var (target, argument) = FindWithArgument(rest);
             switch (verb)
