@@ -30,7 +30,7 @@ namespace QuranLife.Android
             if (e.NewElement == null)
                 return;
             var zoomLayout = new ZoomLayout(Context);
-            content = new global::Android.Views.View(Context);
+            content = Platform.CreateRendererWithContext(e.NewElement.Content, Context).View;
             zoomLayout.AddView(content);
             zoomLayout.SetMinZoom(e.NewElement.MinimumZoomScale, TypeZoom);
             zoomLayout.SetMaxZoom(e.NewElement.MaximumZoomScale, TypeZoom);

@@ -254,11 +254,14 @@ namespace AndroidDevice
             return names;
         }
 
-        /// <summary>What an element shows, or null for containers that show nothing themselves.</summary>
-        static string Describe(Element element)
+        /// <summary>
+        /// What an element shows, or null for containers that show nothing themselves; a view that another renderer
+        /// holds shows how it is drawn.
+        /// </summary>
+        string Describe(Element element)
         {
             if (element is VisualElement visual && Platform.GetRenderer(visual) is IVisualElementRenderer renderer)
-                return renderer.View.ToString();
+                return renderer.View.Parent == activity.Window.DecorView.GetChildAt(0) ? renderer.View.ToString() : Drawn(renderer.View);
             switch (element)
             {
                 case Label label:
@@ -283,6 +286,14 @@ namespace AndroidDevice
                 default:
                     return null;
             }
+        }
+
+        /// <summary>A view's scale and where its top left corner is drawn on the screen.</summary>
+        static string Drawn(NativeView view)
+        {
+            int[] location = new int[2];
+            view.GetLocationOnScreen(location);
+            return $"drawn at scale {view.ScaleX:0.##}, at {location[0]},{location[1]}";
         }
 
         /// <summary>An image's file name, its embedded resource name or its address.</summary>

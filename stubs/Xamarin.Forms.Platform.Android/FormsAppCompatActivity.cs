@@ -1,6 +1,7 @@
 // Stand-in for Xamarin.Forms' Android activity: LoadApplication shows the application's main page in the window,
 // follows MainPage changes and navigation (Appearing and Disappearing), lays the page out at the window's size,
-// creates the renderers registered for its elements, and hands the back key to Forms as Android does.
+// creates the renderers registered for its elements (placing those that no other renderer holds), and hands the back
+// key to Forms as Android does.
 using System.Collections.Generic;
 using System.Linq;
 using System.ComponentModel;
@@ -114,7 +115,7 @@ namespace Xamarin.Forms.Platform.Android
                 SyncRenderers();
             }
 
-            /// <summary>Creates the renderers of the top page's visible elements and places their views on the screen.</summary>
+            /// <summary>Creates the registered renderers of the top page's visible elements and places their views on the screen.</summary>
             void SyncRenderers()
             {
                 RemoveAllViews();
@@ -133,8 +134,9 @@ namespace Xamarin.Forms.Platform.Android
                         x += visual.X + visual.TranslationX;
                         y += visual.Y + visual.TranslationY;
                     }
-                    var renderer = Platform.GetRenderer(visual) ?? Platform.CreateRendererWithContext(visual, Context);
-                    if (renderer != null)
+                    var renderer = Platform.GetRenderer(visual) ?? (Platform.RegisteredRenderer(visual) != null ? Platform.CreateRendererWithContext(visual, Context) : null);
+                    // A view that another renderer holds stays inside it.
+                    if (renderer != null && renderer.View.Parent == null)
                     {
                         AddView(renderer.View);
                         renderer.View.Layout((int)x, (int)y, (int)(x + visual.Width), (int)(y + visual.Height));

@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Forms' Android renderers: a renderer is an Android view group for one element; a view
-// renderer holds the element's native control and fills itself with it.
+// renderer holds the element's native control and fills itself with it; an element that registers no renderer gets a
+// plain default renderer when a renderer asks for one.
 using System;
 using System.ComponentModel;
 using Android.Content;
@@ -90,16 +91,28 @@ namespace Xamarin.Forms.Platform.Android
 
         public static void SetRenderer(VisualElement element, IVisualElementRenderer renderer) => element.SetValue(RendererProperty, renderer);
 
-        /// <summary>The renderer registered for the element's type with [ExportRenderer], or null when none is.</summary>
+        /// <summary>The renderer registered for the element's type with [ExportRenderer], else a plain default renderer.</summary>
         public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, Context context)
         {
-            var type = Internals.Registrar.Registered.GetHandlerTypeForObject(element);
-            if (type == null || !typeof(IVisualElementRenderer).IsAssignableFrom(type))
-                return null;
-            var renderer = (IVisualElementRenderer)Activator.CreateInstance(type, context);
+            var renderer = (IVisualElementRenderer)Activator.CreateInstance(RegisteredRenderer(element) ?? typeof(DefaultRenderer), context);
             renderer.SetElement(element);
             SetRenderer(element, renderer);
             return renderer;
+        }
+
+        /// <summary>The renderer type registered for the element's type with [ExportRenderer], or null when none is.</summary>
+        internal static Type RegisteredRenderer(VisualElement element)
+        {
+            var type = Internals.Registrar.Registered.GetHandlerTypeForObject(element);
+            return type != null && typeof(IVisualElementRenderer).IsAssignableFrom(type) ? type : null;
+        }
+    }
+
+    /// <summary>The renderer of an element that registers none: a plain view group for it.</summary>
+    public class DefaultRenderer : VisualElementRenderer<VisualElement>
+    {
+        public DefaultRenderer(Context context) : base(context)
+        {
         }
     }
 }

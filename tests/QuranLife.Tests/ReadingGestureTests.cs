@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace QuranLife.Tests
@@ -25,12 +26,17 @@ namespace QuranLife.Tests
         [Fact]
         public void PinchingZoomsThePageWithinItsLimitsAndTheSideButtonsStayTappable()
         {
-            var s = Device.Steps(Device.Run(DataFolder.NewFolder(), "tap image1.png\ntap البقرة\npinch scrollview 2\npinch scrollview 10\npinch scrollview 0.01\ntap btntallNext"));
-            Assert.Contains("scrollview ZoomScrollView: zoom 1,", s[2].Page);
-            Assert.Contains("scrollview ZoomScrollView: zoom 2,", s[3].Page);
-            Assert.Contains("scrollview ZoomScrollView: zoom 3,", s[4].Page);
-            Assert.Contains("scrollview ZoomScrollView: zoom 1,", s[5].Page);
-            Assert.Contains("lblPageNumber Label: 3\n", s[6].Page);
+            var s = Device.Steps(Device.Run(DataFolder.NewFolder(), "tap image1.png\ntap البقرة\npinch scrollview 2\ntap btntallNext\ntap btntallBack\npinch scrollview 10\npinch scrollview 0.01"));
+            string[] zooms = { "1", "2", "2", "2", "3", "1" };
+            for (int i = 0; i < zooms.Length; i++)
+            {
+                var zoom = Regex.Match(s[2 + i].Page, "scrollview ZoomScrollView: zoom ([0-9.]+), real zoom ([0-9.]+),");
+                Assert.Equal(zooms[i], zoom.Groups[1].Value);
+                // What the ZoomLayout zooms is the page content itself, drawn at the engine's real zoom.
+                Assert.Contains("relContainer RelativeLayout: drawn at scale " + zoom.Groups[2].Value + ",", s[2 + i].Page);
+            }
+            Assert.Contains("lblPageNumber Label: 3\n", s[4].Page);
+            Assert.Contains("lblPageNumber Label: 2\n", s[5].Page);
         }
     }
 }
