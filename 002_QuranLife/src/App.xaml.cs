@@ -153,8 +153,9 @@ namespace QuranLife
             {
                 // The local profile is used right away, and the cloud lookup runs off the UI
                 // thread. If the cloud has no record, the local one is uploaded. If it has one, it
-                // replaces CurAppUser and the local options whenever the task finishes, so code
-                // running before then sees the local values.
+                // replaces CurAppUser and the local options on the UI thread once the task
+                // finishes, so code running before then sees the local values. It keeps the local
+                // key, which the local options are stored under, and the night mode in force.
                 System.Threading.Tasks.Task.Run(() =>
                 {
                     AppUser tAppUser = firebaseHelper.GetAppUserAsync(DeviceInfo.DeviceId());
@@ -164,16 +165,20 @@ namespace QuranLife
                     }
                     else
                     {
-                        CurAppUser = tAppUser;
-                        App.Database.UpdateUserOptions(CurAppUser);
+                        Device.BeginInvokeOnMainThread(() =>
+                        {
+                            tAppUser.Oid = CurAppUser.Oid;
+                            tAppUser.NightMode = CurAppUser.NightMode;
+                            CurAppUser = tAppUser;
+                            App.Database.UpdateUserOptions(CurAppUser);
+                        });
                     }
                 });
             }
             DeviceInfo.log("AppUsers finish");
 
             // Night mode is reset on every start whatever the stored value. A cloud profile
-            // assigned later by the background task replaces this object, and this reset does not
-            // apply to it.
+            // assigned later by the background task takes the night mode from this object.
             CurAppUser.NightMode = false;
             CrossMTAdmob.Current.UserPersonalizedAds = false;
             CrossMTAdmob.Current.UseRestrictedDataProcessing = false;

@@ -25,7 +25,7 @@ namespace QuranLife
             var demos = new CarouselViewModel(this.carousel, this);
             this.BindingContext = demos;
 
-            this.carousel.SelectedIndex = 3;
+            this.carousel.SelectedIndex = 2;
         }
 
         protected override void OnAppearing()
@@ -60,7 +60,7 @@ namespace QuranLife
             else if (height > 650)
             {
                 bounds = BoundsConstraint.FromExpression(() => new Rectangle(0, height - 87, width, 87), null);
-                this.myAds.HeightRequest = 100;
+                this.myAds.HeightRequest = 87;
             }
             else
             {

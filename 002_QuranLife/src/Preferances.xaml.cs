@@ -61,7 +61,7 @@ namespace QuranLife {
             cboBackground.DataSource = App.PageArts;
             cboBorder.DataSource = App.PageFrames;
             // FirstOrDefault leaves the combo with no selection when the saved name matches no
-            // entry, so btnSave_Clicked would then dereference a null item.
+            // entry; btnSave_Clicked then keeps the saved name.
             cboBackground.SelectedItem = App.PageArts.Where(t => t.ArtName == App.CurAppUser.Background).FirstOrDefault();
             cboBorder.SelectedItem = App.PageFrames.Where(t => t.FrameName == App.CurAppUser.Frame).FirstOrDefault();
             // Raised after the layout children are in place so the busy indicator sits above the
@@ -177,6 +177,7 @@ namespace QuranLife {
             var item = (PageArt)e.Value;
             // Reloads on every selection; a missing resource throws here, since only the
             // constructor guards loading.
+            bitmap?.Dispose();
             bitmap = BitmapExtensions.LoadBitmapResource(typeof(ReadPage),
                   "QuranLife.Resources.Images.Arts." + getNegative() + item.ArtName + ".png");
             ImgZoom.InvalidateSurface();
@@ -186,6 +187,7 @@ namespace QuranLife {
 
         private void cboBorder_SelectionChanged(object sender, Syncfusion.XForms.ComboBox.SelectionChangedEventArgs e) {
             var item = (PageFrame)e.Value;
+            borderimg?.Dispose();
             borderimg = BitmapExtensions.LoadBitmapResource(typeof(ReadPage),
                  "QuranLife.Resources.Images.Frames." + item.FrameName + ".png");
             imgBorder.InvalidateSurface();
@@ -222,8 +224,8 @@ namespace QuranLife {
             await Task.Delay(500);
             var bkg = (PageArt)cboBackground.SelectedItem;
             var frm = (PageFrame)cboBorder.SelectedItem;
-                App.CurAppUser.Background = bkg.ArtName;
-                App.CurAppUser.Frame = frm.FrameName;
+                App.CurAppUser.Background = bkg?.ArtName ?? App.CurAppUser.Background;
+                App.CurAppUser.Frame = frm?.FrameName ?? App.CurAppUser.Frame;
                 // The stored result replaces the in-memory user so later reads see what the
                 // database returned.
                 App.CurAppUser = App.Database.UpdateUserOptions(App.CurAppUser);
@@ -268,19 +270,19 @@ namespace QuranLife {
                 httpWebRequest.ContentType = "application/json";
                 httpWebRequest.Method = "POST";
 
-                using (var streamWriter = new StreamWriter(httpWebRequest.GetRequestStream())) {
+                using (var streamWriter = new StreamWriter(await httpWebRequest.GetRequestStreamAsync())) {
                     // The link is concatenated into the JSON unescaped, so a quote or backslash in
                     // it would break the request body.
                     string json = "{\"longDynamicLink\":\"" + url + "\"}";
 
                     streamWriter.Write(json);
                 }
-                // Blocking request on the calling thread; any network, HTTP or parse error is
-                // caught below and the share sheet simply never appears.
-                var httpResponse = (HttpWebResponse)httpWebRequest.GetResponse();
+                // The request is awaited, so the UI thread is not held while it runs; any network,
+                // HTTP or parse error is caught below and the share sheet simply never appears.
+                var httpResponse = (HttpWebResponse)await httpWebRequest.GetResponseAsync();
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream())) {
 
-                    output = streamReader.ReadToEnd();
+                    output = await streamReader.ReadToEndAsync();
 
                 }
 

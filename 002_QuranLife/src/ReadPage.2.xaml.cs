@@ -161,6 +161,7 @@ namespace QuranLife
 		void NextButtonClicked (object sender, EventArgs e)
 		{
 			// The labels read CurPn only after getPn has run for this page.
+			bitmap?.Dispose ();
 			bitmap = BitmapExtensions.LoadBitmapResource (
 				typeof(ReadPage),
 				"QuranLife.Resources.Images.Pages.p" + getPn (1) + ".gif");
@@ -180,6 +181,7 @@ namespace QuranLife
 
 		void PerviousButtonClicked (object sender, EventArgs e)
 		{
+			bitmap?.Dispose ();
 			bitmap = BitmapExtensions.LoadBitmapResource (
 				typeof(ReadPage),
 				"QuranLife.Resources.Images.Pages.p" + getPn (-1) + ".gif");
@@ -268,6 +270,7 @@ namespace QuranLife
 		void ZoomScrollView_SwipeLeft (object sender, EventArgs e)
 		{
 			try {
+				bitmap?.Dispose ();
 				bitmap = BitmapExtensions.LoadBitmapResource (
 					typeof(ReadPage),
 					"QuranLife.Resources.Images.Pages.p" + getPn (-1) + ".gif");
@@ -289,6 +292,7 @@ namespace QuranLife
 		void ZoomScrollView_SwipeRight (object sender, EventArgs e)
 		{
 			try {
+				bitmap?.Dispose ();
 				bitmap = BitmapExtensions.LoadBitmapResource (
 					typeof(ReadPage),
 					"QuranLife.Resources.Images.Pages.p" + getPn (1) + ".gif");

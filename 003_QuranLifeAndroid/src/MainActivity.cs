@@ -78,9 +78,9 @@ namespace QuranLife.Android
 
         private static void CurrentDomainOnUnhandledException(object sender, UnhandledExceptionEventArgs unhandledExceptionEventArgs)
         {
-            // The cause is attached only when the thrown object is a Java exception; otherwise it
-            // is null.
-            LogUnhandledException(new Java.Lang.Exception("CurrentDomainOnUnhandledException", unhandledExceptionEventArgs.ExceptionObject as Java.Lang.Exception) as Java.Lang.Exception);
+            // The thrown object's text (type, message and stack) goes into the report; the cause is
+            // attached only when it is a Java exception.
+            LogUnhandledException(new Java.Lang.Exception("CurrentDomainOnUnhandledException: " + unhandledExceptionEventArgs.ExceptionObject, unhandledExceptionEventArgs.ExceptionObject as Java.Lang.Exception) as Java.Lang.Exception);
         }
 
         /// <summary>

@@ -1,7 +1,11 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using QuranLife.Util;
@@ -61,6 +65,47 @@ namespace QuranLife.Tests
                 Thread.Sleep(100);
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
+            }
+
+            var unhandled = fixture.Phone.Activity.GetType().GetMethod("CurrentDomainOnUnhandledException", BindingFlags.NonPublic | BindingFlags.Static);
+            unhandled.Invoke(null, new object[] { AppDomain.CurrentDomain, new UnhandledExceptionEventArgs(new InvalidOperationException("lost handler"), true) });
+            Assert.Contains(fixture.TakeLines(), l => l.StartsWith("crash report sent") && l.Contains("InvalidOperationException: lost handler"));
+        }
+
+        [Fact]
+        public void SharingKeepsTheMainThreadRunningWhileTheLinksApiAnswers()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string address = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            using (var links = new HttpListener())
+            {
+                links.Prefixes.Add(address);
+                links.Start();
+                var ranMeanwhile = Task.Run(() =>
+                {
+                    var context = links.GetContext();
+                    var ran = new ManualResetEventSlim();
+                    new global::Android.OS.Handler(global::Android.OS.Looper.MainLooper).Post(ran.Set);
+                    bool running = ran.Wait(5000);
+                    var body = Encoding.UTF8.GetBytes("{\"shortLink\":\"https://links.example/slow\"}");
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                    return running;
+                });
+                fixture.Phone.Run("tap image3.png");
+                Environment.SetEnvironmentVariable("SHORT_LINKS_API", address);
+                try
+                {
+                    fixture.Phone.Run("tap btnShareApp");
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("SHORT_LINKS_API", null);
+                }
+                Assert.True(ranMeanwhile.Result, "the main thread stood still while the links API answered");
+                Assert.Contains("share sheet: https://links.example/slow", fixture.TakeLines());
             }
         }
 

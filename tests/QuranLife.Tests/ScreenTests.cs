@@ -121,6 +121,24 @@ namespace QuranLife.Tests
             var cloud = JObject.Parse(File.ReadAllText(Path.Combine(data, "firebase-database-app-database.example.json")));
             var record = ((JObject)cloud["AppUsers"]["5555aaaa5555aaaa"]).Properties().Single().Value;
             Assert.Equal(("Art3", "Frame2"), ((string)record["Background"], (string)record["Frame"]));
+
+            // A later start takes the cloud copy (keyed by the device id there), and a second save still lands.
+            s = Device.Steps(Device.Run(data, "tap image2.png\nback\ntap image3.png\nchoose cboBackground زخرفة هندسية متباعدة\ntap btnSave",
+                "--android-id", "5555aaaa5555aaaa"));
+            Assert.Contains("imgAllBackground Image: QuranLife.Resources.Images.Arts.Art2.png", s[5].Page);
+            Assert.Equal("Art2", Device.Database(data).GetAppUser().Result.Background);
+            cloud = JObject.Parse(File.ReadAllText(Path.Combine(data, "firebase-database-app-database.example.json")));
+            Assert.Equal("Art2", (string)((JObject)cloud["AppUsers"]["5555aaaa5555aaaa"]).Properties().Single().Value["Background"]);
+
+            // A saved background that no entry matches leaves that combo empty; saving keeps it.
+            data = DataFolder.NewFolder();
+            File.WriteAllText(Path.Combine(data, "firebase-database-app-database.example.json"),
+                "{\"AppUsers\":{\"9999cccc9999cccc\":{\"-k\":{\"Oid\":\"o\",\"DeviceID\":\"9999cccc9999cccc\",\"Background\":\"Art9\",\"Frame\":\"Frame2\"}}}}");
+            s = Device.Steps(Device.Run(data, "tap image3.png\ntap btnSave", "--android-id", "9999cccc9999cccc"));
+            Assert.Contains("cboBackground YSComboBox: \n", s[1].Page);
+            Assert.StartsWith("page QuranLife.MainPage", s[2].Page);
+            user = Device.Database(data).GetAppUser().Result;
+            Assert.Equal(("Art9", "Frame2"), (user.Background, user.Frame));
         }
 
         [Theory]
