@@ -8,7 +8,7 @@ using Xunit;
 
 namespace QuranLife.Tests
 {
-    /// <summary>The zoom binding (001) over the Java zoom library on the Android stand-in's Java runtime.</summary>
+    /// <summary>The zoom binding library over the Java zoom library on the Android stand-in's Java runtime.</summary>
     public class ZoomBindingTests
     {
         const int TypeZoom = 0, TypeRealZoom = 1;
