@@ -1,8 +1,15 @@
+using Firebase.Storage;
+using Newtonsoft.Json;
 using QuranLife.Data;
 using QuranLife.Model;
 using QuranLife.Util;
+using SkiaSharp;
+using SkiaSharp.Views.Forms;
+using SQLite;
+using Syncfusion.XForms.Buttons;
 using Syncfusion.XForms.ComboBox;
 using System;
+using System.Collections.Concurrent;
 using System.Reflection;
 using Xamarin.Essentials;
 using Xamarin.Forms;
