@@ -22,15 +22,12 @@ namespace QuranLife.Android
         {
             // Uses the same root as DownloadFile, so FileExist finds what it wrote; folder "pages"
             // and name "1.png" give LocalApplicationData/pages/1.png.
-            var filePath = Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Folder),FileName);
-            return filePath;
+            return Path.Combine(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Folder),FileName);
         }
 
         public string DownloadPath(string Folder)
         {
-            var fileDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),Folder);
-            return fileDirectory;
-
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData),Folder);
         }
 
         public bool FileExist(string fileName,string folder)

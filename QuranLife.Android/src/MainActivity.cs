@@ -80,7 +80,7 @@ namespace QuranLife.Android
         {
             // The thrown object's text (type, message and stack) goes into the report; the cause is
             // attached only when it is a Java exception.
-            LogUnhandledException(new Java.Lang.Exception("CurrentDomainOnUnhandledException: " + unhandledExceptionEventArgs.ExceptionObject, unhandledExceptionEventArgs.ExceptionObject as Java.Lang.Exception) as Java.Lang.Exception);
+            LogUnhandledException(new Java.Lang.Exception("CurrentDomainOnUnhandledException: " + unhandledExceptionEventArgs.ExceptionObject, unhandledExceptionEventArgs.ExceptionObject as Java.Lang.Exception));
         }
 
         /// <summary>

@@ -11,7 +11,7 @@ namespace QuranLife
     {
         public Bookmarks()
         {
-            if (Device.RuntimePlatform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 // Any ad failure is swallowed so the page still builds.
                 try

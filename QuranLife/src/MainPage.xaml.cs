@@ -22,8 +22,7 @@ namespace QuranLife
             }
             catch { }
 
-            var demos = new CarouselViewModel(this.carousel, this);
-            this.BindingContext = demos;
+            this.BindingContext = new CarouselViewModel(this.carousel, this);
 
             this.carousel.SelectedIndex = 2;
         }
@@ -71,16 +70,16 @@ namespace QuranLife
 
             this.relContainer.RaiseChild(styledActivityIndicator);
         }
-        protected override void OnSizeAllocated(double width, double aheight)
+        protected override void OnSizeAllocated(double width, double height)
         {
-            base.OnSizeAllocated(width, aheight);
+            base.OnSizeAllocated(width, height);
 
-            if (Device.RuntimePlatform == "iOS")
+            if (Device.RuntimePlatform == Device.iOS)
             {
                 // On iOS each card is the page size divided by 1.4. For example, a width of 420
                 // gives an item width of 300.
                 this.carousel.ItemWidth = (int)(width / 1.4);
-                this.carousel.ItemHeight = (int)(aheight / 1.4);
+                this.carousel.ItemHeight = (int)(height / 1.4);
 
                 this.carousel.WidthRequest = width * 4;
             }
@@ -89,7 +88,6 @@ namespace QuranLife
             if (!(App.GetCurPage() is MainPage))
                 return;
 
-            var height = aheight;
             BoundsConstraint bounds;
             // The ad band is pinned to the bottom edge. For a height of 1000, the band sits at y
             // 850 and is 150 tall.

@@ -25,7 +25,7 @@ namespace QuranLife {
         }
 
         public Preferances() {
-            if (Device.RuntimePlatform == "Android") {
+            if (Device.RuntimePlatform == Device.Android) {
                 try {
                     // The interstitial is shown only on Android and only while ReferralCount is
                     // below 2; any failure from the ad plugin is swallowed so the page still
@@ -81,7 +81,7 @@ namespace QuranLife {
             if (isWorking) {
                 return;
             }
-            if (Device.RuntimePlatform == "iOS") {
+            if (Device.RuntimePlatform == Device.iOS) {
                 BoxSaveArea.HeightRequest = 20;
                 // The 25 units removed here sit under the 20-unit BoxSaveArea at the top on iOS,
                 // so the ad bar and preview are measured from the reduced height.
@@ -279,7 +279,7 @@ namespace QuranLife {
                 }
                 // The request is awaited, so the UI thread is not held while it runs; any network,
                 // HTTP or parse error is caught below and the share sheet simply never appears.
-                var httpResponse = (HttpWebResponse)await httpWebRequest.GetResponseAsync();
+                var httpResponse = await httpWebRequest.GetResponseAsync();
                 using (var streamReader = new StreamReader(httpResponse.GetResponseStream())) {
 
                     output = await streamReader.ReadToEndAsync();

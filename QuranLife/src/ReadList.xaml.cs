@@ -15,8 +15,7 @@ namespace QuranLife
         SearchBar searchBar = null;
         public ReadList()
         {
-            var platform = Device.RuntimePlatform;
-            if (platform == "Android")
+            if (Device.RuntimePlatform == Device.Android)
             {
                 try
                 {
@@ -40,8 +39,7 @@ namespace QuranLife
 
 
 
-            var vm = new ReadListViewModel(this);
-            BindingContext = vm;
+            BindingContext = new ReadListViewModel(this);
             // Raising these children keeps the back button and spinner drawn above the background
             // and the tab content.
             mainlayout.RaiseChild(btnBack);
