@@ -91,8 +91,8 @@ namespace QuranLife
 
           // The first bookmark the database returns becomes the current one.
           CurBookmark = bookmarks[0];
-          List<FiexBookmark> FiexBookmarks = App.Database.GetFixedBookmarks();
-          if (FiexBookmarks == null || FiexBookmarks.Count == 0)
+          List<FiexBookmark> fixedBookmarks = App.Database.GetFixedBookmarks();
+          if (fixedBookmarks == null || fixedBookmarks.Count == 0)
           {
             var bm = new FiexBookmark
             {
@@ -125,7 +125,7 @@ namespace QuranLife
             {
                 // No local profile exists, so the cloud copy for this device ID is tried before
                 // creating a new profile.
-                CurAppUser = firebaseHelper.GetAppUserAsync(DeviceInfo.DeviceId());
+                CurAppUser = firebaseHelper.GetAppUser(DeviceInfo.DeviceId());
                 if (CurAppUser == null)
                 {
                     AppUser newUser = new AppUser();
@@ -158,8 +158,8 @@ namespace QuranLife
                 // key, which the local options are stored under, and the night mode in force.
                 System.Threading.Tasks.Task.Run(() =>
                 {
-                    AppUser tAppUser = firebaseHelper.GetAppUserAsync(DeviceInfo.DeviceId());
-                    if (tAppUser == null)
+                    AppUser cloudUser = firebaseHelper.GetAppUser(DeviceInfo.DeviceId());
+                    if (cloudUser == null)
                     {
                         firebaseHelper.AddUser(CurAppUser, CurAppUser.DeviceID);
                     }
@@ -167,9 +167,9 @@ namespace QuranLife
                     {
                         Device.BeginInvokeOnMainThread(() =>
                         {
-                            tAppUser.Oid = CurAppUser.Oid;
-                            tAppUser.NightMode = CurAppUser.NightMode;
-                            CurAppUser = tAppUser;
+                            cloudUser.Oid = CurAppUser.Oid;
+                            cloudUser.NightMode = CurAppUser.NightMode;
+                            CurAppUser = cloudUser;
                             App.Database.UpdateUserOptions(CurAppUser);
                         });
                     }

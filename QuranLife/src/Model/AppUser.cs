@@ -29,7 +29,7 @@ namespace QuranLife.Model
                     FirebaseHelper firebaseHelper = new FirebaseHelper();
                     // Blocks on a network read keyed by DeviceID, so set DeviceID before the first
                     // read.
-                    AppUserRefferalCount appUserRefferalCount = firebaseHelper.GetAppUserReferralCountAsync(this.DeviceID);
+                    AppUserRefferalCount appUserRefferalCount = firebaseHelper.GetAppUserReferralCount(this.DeviceID);
                     if (appUserRefferalCount != null)
                     {
                         this._LocalReferralcount = appUserRefferalCount.ReferralCount;

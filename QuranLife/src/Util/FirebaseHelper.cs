@@ -57,11 +57,11 @@ namespace QuranLife.Util
         /// Returns the first record under the device's node whose DeviceID matches. Returns null
         /// when none matches or the read fails. Records with a different DeviceID are skipped.
         /// </summary>
-        public AppUser GetAppUserAsync(string deviceId)
+        public AppUser GetAppUser(string deviceId)
         {
             try
             {
-                AppUser appUser = (from a in (from item in firebase
+                return (from a in (from item in firebase
                                               .Child("AppUsers")
                                               .Child(deviceId)
                                               .OnceAsync<AppUser>().Result
@@ -76,7 +76,6 @@ namespace QuranLife.Util
                                               }).ToList()
                                    where a.DeviceID == deviceId
                                    select a).FirstOrDefault<AppUser>();
-                return appUser;
             }
             catch
             {
@@ -140,14 +139,14 @@ namespace QuranLife.Util
         }
 
         /// <summary>
-        /// Same lookup as GetAppUserAsync, run against the referral-count node. Null means no
+        /// Same lookup as GetAppUser, run against the referral-count node. Null means no
         /// matching record or a failed read.
         /// </summary>
-        public AppUserRefferalCount GetAppUserReferralCountAsync(string deviceId)
+        public AppUserRefferalCount GetAppUserReferralCount(string deviceId)
         {
             try
             {
-                AppUserRefferalCount appUser = (from a in (from item in firebase
+                return (from a in (from item in firebase
                                               .Child("AppUsersReferralCount")
                                               .Child(deviceId)
                                               .OnceAsync<AppUserRefferalCount>().Result
@@ -158,7 +157,6 @@ namespace QuranLife.Util
                                                                                }).ToList()
                                    where a.DeviceID == deviceId
                                    select a).FirstOrDefault<AppUserRefferalCount>();
-                return appUser;
             }
             catch
             {
@@ -170,11 +168,11 @@ namespace QuranLife.Util
         /// Replaces the first matching referral record at its key. With no match, the null key
         /// access throws into the catch and nothing is written.
         /// </summary>
-        public void UpdateAppUserReferralCount(string deviceID, AppUserRefferalCount appUser)
+        public void UpdateAppUserReferralCount(string deviceID, AppUserRefferalCount referralCount)
         {
             try
             {
-                FirebaseObject<AppUserRefferalCount> appUserFirebase = (from a in firebase
+                FirebaseObject<AppUserRefferalCount> referralCountFirebase = (from a in firebase
                                                             .Child("AppUsersReferralCount")
                                                             .Child(deviceID)
                                                             .OnceAsync<AppUserRefferalCount>().Result
@@ -182,11 +180,11 @@ namespace QuranLife.Util
                                                            select a).FirstOrDefault<FirebaseObject<AppUserRefferalCount>>();
                 firebase.Child("AppUsersReferralCount")
                     .Child(deviceID)
-                    .Child(appUserFirebase.Key)
+                    .Child(referralCountFirebase.Key)
                     .PutAsync(new AppUserRefferalCount()
                     {
-                        DeviceID = appUser.DeviceID,
-                        ReferralCount = appUser.ReferralCount
+                        DeviceID = referralCount.DeviceID,
+                        ReferralCount = referralCount.ReferralCount
 
                     }).Wait();
             }
@@ -196,17 +194,17 @@ namespace QuranLife.Util
         }
 
         /// <summary>
-        /// Each call adds a separate record, so call it only when GetAppUserReferralCountAsync
+        /// Each call adds a separate record, so call it only when GetAppUserReferralCount
         /// returns null.
         /// </summary>
-        public async void AddUserReferralCount(AppUserRefferalCount appUser, string DeviceId)
+        public async void AddUserReferralCount(AppUserRefferalCount referralCount, string DeviceId)
         {
             try
             {
                 await firebase
                       .Child("AppUsersReferralCount")
                       .Child(DeviceId)
-                      .PostAsync(appUser);
+                      .PostAsync(referralCount);
             }
             catch
             {
@@ -214,7 +212,7 @@ namespace QuranLife.Util
         }
 
         /// <summary>
-        /// Posts under the shared "Default" node. GetAppOptionsAsync uses only the first record
+        /// Posts under the shared "Default" node. GetAppOptions uses only the first record
         /// returned, so extra posts may never be read.
         /// </summary>
         public async void AddAppOptions(AppOptions appOptions)
@@ -235,7 +233,7 @@ namespace QuranLife.Util
         /// Returns the first options record under "Default", or null when there is none or the read
         /// fails. AutoNum is not copied and stays 0.
         /// </summary>
-        public AppOptions GetAppOptionsAsync()
+        public AppOptions GetAppOptions()
         {
             try
             {
@@ -259,7 +257,7 @@ namespace QuranLife.Util
 
         /// <summary>
         /// Stores a reader under Quran/Readers with a generated key. The reader's AutoNum must be
-        /// above zero for GetAllReadersAsync to list it.
+        /// above zero for GetAllReaders to list it.
         /// </summary>
         public async void AddReader(Reader reader)
         {
@@ -279,7 +277,7 @@ namespace QuranLife.Util
         /// Returns only readers with AutoNum above zero. Readers stored with 0 or a negative value
         /// are left out. Returns null if the read fails.
         /// </summary>
-        public List<Reader> GetAllReadersAsync()
+        public List<Reader> GetAllReaders()
         {
             try
             {
