@@ -34,13 +34,13 @@ namespace QuranLife
             // Both lists are loaded synchronously from the database when the view model is
             // created.
             List<FiexBookmark> fixedBookmarks = App.Database.GetFixedBookmarks();
-            FiexBookmarks = new ObservableCollection<FiexBookmark>(); ;
+            FiexBookmarks = new ObservableCollection<FiexBookmark>();
             foreach (FiexBookmark bookmark in fixedBookmarks)
             {
                 FiexBookmarks.Add(bookmark);
             }
 
-            ChoosenBookmark = App.Database.GetBookmarks().ToObservableCollection();
+            Bookmarks = App.Database.GetBookmarks().ToObservableCollection();
             
         }
         private void OpenAction(object obj)
@@ -70,7 +70,7 @@ namespace QuranLife
                   App.Database.deleteBookmark(bookmark);
                   // The item is matched by AutoNum. If none matches, Remove receives null and
                   // returns false without changing the list.
-                  ChoosenBookmark.Remove(ChoosenBookmark.Where(bm => bm.AutoNum == autoNum).FirstOrDefault());
+                  Bookmarks.Remove(Bookmarks.Where(bm => bm.AutoNum == autoNum).FirstOrDefault());
             }
             catch
             {
@@ -100,7 +100,7 @@ namespace QuranLife
         public Command DeleteFixedCommand { get; set; }
         public INavigation Navigation { get; set; }
         public ObservableCollection<FiexBookmark> FiexBookmarks { get; set; }
-        public ObservableCollection<Bookmark> ChoosenBookmark { get; set; }
+        public ObservableCollection<Bookmark> Bookmarks { get; set; }
     }
 
 }

@@ -121,11 +121,11 @@ namespace QuranLife
         public Command ClickCommand { get; set; }
 
         #region Constructors
-        SfCarousel carouselItem;
+        SfCarousel carousel;
         MainPage Page;
         public CarouselModel(SfCarousel carousel, MainPage page)
         {
-            this.carouselItem = carousel;
+            this.carousel = carousel;
             this.Page = page;
             this.ClickCommand = new Command(this.HandleAction);
         }
@@ -144,8 +144,8 @@ namespace QuranLife
             // InvalidCastException here.
             int choice = (int)obj;
 
-            var bi = this.Page.FindByName<ActivityIndicator>("styledActivityIndicator");
-            bi.IsRunning = true;
+            var activityIndicator = this.Page.FindByName<ActivityIndicator>("styledActivityIndicator");
+            activityIndicator.IsRunning = true;
 
             this.isWorking = true;
             this.Page.Content.IsEnabled = false;
@@ -172,7 +172,7 @@ namespace QuranLife
                     break;
             }
 
-            bi.IsRunning = false;
+            activityIndicator.IsRunning = false;
 
             this.Page.Content.IsEnabled = true;
 

@@ -136,9 +136,9 @@ namespace QuranLife {
             var info = e.Info;
             var canvas = e.Surface.Canvas;
             canvas.Clear();
-            using (var img2 = new SkiaSharp.SKPaint()) {
+            using (var paint = new SkiaSharp.SKPaint()) {
                     // This is an identity matrix, so colours pass through unchanged.
-                    img2.ColorFilter =
+                    paint.ColorFilter =
                         SKColorFilter.CreateColorMatrix(
                         new float[]{
             1, 0, 0, 0 , 0 ,
@@ -146,10 +146,10 @@ namespace QuranLife {
             0, 0, 1, 0, 0 ,
             0, 0, 0, 1, 0
                         });
-                    img2.FilterQuality = SKFilterQuality.High;
+                    paint.FilterQuality = SKFilterQuality.High;
 
                 // Fill stretches the bitmap to the whole canvas, ignoring its aspect ratio.
-                canvas.DrawBitmap(bitmap, info.Rect, BitmapStretch.Fill, BitmapAlignment.Center, BitmapAlignment.Center, img2);
+                canvas.DrawBitmap(bitmap, info.Rect, BitmapStretch.Fill, BitmapAlignment.Center, BitmapAlignment.Center, paint);
             }
         }
 
@@ -160,8 +160,8 @@ namespace QuranLife {
             var info = e.Info;
             var canvas = e.Surface.Canvas;
             canvas.Clear();
-            using (var img2 = new SkiaSharp.SKPaint()) {
-                        img2.ColorFilter =
+            using (var paint = new SkiaSharp.SKPaint()) {
+                        paint.ColorFilter =
                                 SKColorFilter.CreateColorMatrix(
                                 new float[]{
             1, 0, 0, 0 , 0 ,
@@ -169,7 +169,7 @@ namespace QuranLife {
             0, 0, 1, 0, 0 ,
             0, 0, 0, 1, 0
                                 });
-                canvas.DrawBitmap(borderimg, info.Rect, BitmapStretch.Fill, BitmapAlignment.Center, BitmapAlignment.Center, img2);
+                canvas.DrawBitmap(borderimg, info.Rect, BitmapStretch.Fill, BitmapAlignment.Center, BitmapAlignment.Center, paint);
             }
         }
 

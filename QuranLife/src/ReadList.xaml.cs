@@ -72,26 +72,26 @@ namespace QuranLife
             }
             else
             {
-                int _adHeight = 0;
+                int adHeight = 0;
                 // Banner height steps with page height: over 900 gives 150, over 650 gives 87,
                 // anything else 50.
                 if (height > 900)
                 {
-                    _adHeight = 150;
+                    adHeight = 150;
                 }
                 else if (height > 650)
                 {
-                    _adHeight = 87;
+                    adHeight = 87;
                 }
                 else
                 {
-                    _adHeight = 50;
+                    adHeight = 50;
                 }
                 // The list row gets what the banner leaves; the heights always add up to the page
                 // height. Example: height 800 gives rows of 713 and 87.
-                grdLayout.RowDefinitions[0].Height = height - _adHeight;
-                grdLayout.RowDefinitions[1].Height = _adHeight;
-                myAds.HeightRequest = _adHeight;
+                grdLayout.RowDefinitions[0].Height = height - adHeight;
+                grdLayout.RowDefinitions[1].Height = adHeight;
+                myAds.HeightRequest = adHeight;
             }
 
         }

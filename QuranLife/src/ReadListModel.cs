@@ -39,14 +39,14 @@ namespace QuranLife
             // The page is looked up by x:Name at run time, so renaming the indicator in the page
             // markup without changing this string makes the cast target null and the next line
             // throw.
-            ActivityIndicator bi = (ActivityIndicator)Page.FindByName("styledActivityIndicator");
+            ActivityIndicator activityIndicator = (ActivityIndicator)Page.FindByName("styledActivityIndicator");
 
 
             // Same name-based lookup as above; "grdLayout" must match the grid's x:Name on the
             // ReadList page.
             Grid grdLayout = (Grid)Page.FindByName("grdLayout");
 
-            bi.IsRunning = true;
+            activityIndicator.IsRunning = true;
             grdLayout.Opacity = 0.5;
 
             // Set after the indicator is started and the grid dimmed but before the first await,
@@ -59,15 +59,15 @@ namespace QuranLife
             // Waits half a second before pushing the page, which gives the indicator and dimmed
             // grid a chance to draw before building the reading page.
             await System.Threading.Tasks.Task.Delay(500);
-            string sorh = (string)obj;
+            string pageNumber = (string)obj;
             // The command parameter is handed to ReadPage as the navigation target, so it must be
             // a string; a non-string parameter makes the cast throw and a null one passes null on.
             // The same constructor serves chapters and parts, with the second argument always true
             // here.
-            await Page.Navigation.PushAsync(new ReadPage(sorh, true));
+            await Page.Navigation.PushAsync(new ReadPage(pageNumber, true));
             // These lines run only after PushAsync completes, so the list is restored underneath
             // the new page and is already back to normal when the user returns.
-            bi.IsRunning = false;
+            activityIndicator.IsRunning = false;
             isWorking = false;
             grdLayout.Opacity = 1;
             Page.Content.IsEnabled = true;
@@ -112,12 +112,12 @@ namespace QuranLife
             if (isWorking)
                 return;
             // Depends on the same x:Name values on the ReadList page as the chapter rows.
-            ActivityIndicator bi = (ActivityIndicator)Page.FindByName("styledActivityIndicator");
+            ActivityIndicator activityIndicator = (ActivityIndicator)Page.FindByName("styledActivityIndicator");
 
 
             Grid grdLayout = (Grid)Page.FindByName("grdLayout");
 
-            bi.IsRunning = true;
+            activityIndicator.IsRunning = true;
             // Set before the first await, here ahead of dimming the grid; the order against the
             // visual changes does not matter since nothing awaits between them.
             isWorking = true;
@@ -129,11 +129,11 @@ namespace QuranLife
             await System.Threading.Tasks.Task.Delay(500);
                 // The parameter is passed straight to ReadPage, so it must be a string that
                 // ReadPage can resolve as a part.
-                string part = (string)obj;
-                await Page.Navigation.PushAsync(new ReadPage(part, true));
+                string pageNumber = (string)obj;
+                await Page.Navigation.PushAsync(new ReadPage(pageNumber, true));
             // Restores the list only after PushAsync returns, so the user sees it normal again on
             // going back.
-            bi.IsRunning = false;
+            activityIndicator.IsRunning = false;
 
             isWorking = false;
 

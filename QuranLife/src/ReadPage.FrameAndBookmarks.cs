@@ -156,11 +156,11 @@ namespace QuranLife
 
             if (optBookmarkFixed.IsToggled == true)
             {
-                FiexBookmark fiex = new FiexBookmark();
-                fiex.FixedBookmarkName = txtBookmarkName.Text;
+                FiexBookmark fixedBookmark = new FiexBookmark();
+                fixedBookmark.FixedBookmarkName = txtBookmarkName.Text;
                 // The current page is stored as the text of CurPn.
-                fiex.FixedBookmarkPosition = CurPn.ToString();
-                App.Database.SaveFixedBookmark(fiex);
+                fixedBookmark.FixedBookmarkPosition = CurPn.ToString();
+                App.Database.SaveFixedBookmark(fixedBookmark);
             }
             else
             {
@@ -176,7 +176,7 @@ namespace QuranLife
             hideBookmark();
         }
 
-        private void btnNightMode_Clicked(System.Object sender, System.EventArgs e)
+        private void btnFullScreen_Clicked(System.Object sender, System.EventArgs e)
         {
             isFullScreen = !isFullScreen;
             // Calling the layout override with the current size makes the page lay itself out

@@ -13,19 +13,19 @@ namespace QuranLife
 {
 	public partial class ReadPage : ContentPage
 	{
-		protected override void OnSizeAllocated (double width, double aheight)
+		protected override void OnSizeAllocated (double width, double allocatedHeight)
 		{
 			// Changing size requests below sets off another layout pass, which calls this method
 			// again. The flag makes that nested call return at once.
 			if (InSizeAllocated) {
 				return;
 			}
-			double height = aheight;
+			double height = allocatedHeight;
 			InSizeAllocated = true;
 			// On iOS the usable height shrinks by 25 and a 20-high box is reserved at the top.
 			// Everything below uses the reduced height.
 			if (Device.RuntimePlatform == Device.iOS) {
-				height = aheight - 25;
+				height = allocatedHeight - 25;
 				BoxSaveArea.HeightRequest = 20;
 			} else {
 				BoxSaveArea.HeightRequest = 0;
